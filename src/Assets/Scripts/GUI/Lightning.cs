@@ -1,0 +1,64 @@
+using UnityEngine;
+using System;
+
+[System.Serializable]
+public class Lightning : MonoBehaviour
+{
+	
+	public float Alpha_Factor;
+	[NonSerializedAttribute] public static bool Lightning_Strike;
+	
+	public Lightning ()
+	{
+		Alpha_Factor = 1;
+	}
+	
+	//Awake is always called before any Start functions
+	public virtual void  Awake ()
+	{
+		Initialize_Alpha_Function ();
+		Reset_Static_Variables_Function ();
+	}
+	
+	//Update is called once per frame
+	public virtual void  Update ()
+	{
+		Lightning_Strike_Function ();
+	}
+	
+	public virtual void  Reset_Static_Variables_Function ()
+	{
+		Lightning_Strike = false;
+	}
+	
+	public virtual void  Initialize_Alpha_Function ()
+	{
+		int Alpha = 0;
+		Color Alpha_Color = guiTexture.color;
+		Alpha_Color.a = Alpha;
+		guiTexture.color = Alpha_Color;
+		guiTexture.enabled = false;
+	}
+	
+	public virtual void  Lightning_Strike_Function ()
+	{
+		bool bTrue = true;
+		if (Lightning_Strike == bTrue) {
+			int Alpha = 1;
+			Color Alpha_Color = guiTexture.color;
+			Alpha_Color.a = Alpha;
+			guiTexture.color = Alpha_Color;
+			guiTexture.enabled = true;
+			Lightning_Strike = false;
+			Audio_Controller.Audio_Controller_Instance.Play_Thunder_Sound_Function ();
+		}
+		if (guiTexture.enabled == bTrue) {
+			Color Fade_Color = guiTexture.color;
+			Fade_Color.a = guiTexture.color.a - (Alpha_Factor * Time.deltaTime);
+			guiTexture.color = Fade_Color;
+			if (guiTexture.color.a == 0) {
+				guiTexture.enabled = false;
+			}
+		}
+	}
+}

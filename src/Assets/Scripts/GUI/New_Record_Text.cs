@@ -1,0 +1,56 @@
+using UnityEngine;
+using System;
+
+[System.Serializable]
+public class New_Record_Text : MonoBehaviour
+{
+	
+	public float Alpha_Factor;
+	
+	public New_Record_Text ()
+	{
+		Alpha_Factor = 0.4f;
+	}
+	
+	//Awake is always called before any Start functions
+	public virtual void  Awake ()
+	{
+		Initialize_Alpha_Function ();
+	}
+	
+	//Update is called once per frame
+	public virtual void  Update ()
+	{
+		New_Record_Text_Function ();
+	}
+	
+	public virtual void  Initialize_Alpha_Function ()
+	{
+		int Alpha = 0;
+		Color Alpha_Color = guiTexture.color;
+		Alpha_Color.a = Alpha;
+		guiTexture.color = Alpha_Color;
+		guiTexture.enabled = false;
+	}
+	
+	public virtual void  New_Record_Text_Function ()
+	{
+		bool bTrue = true;
+		if (Player_Statistics.New_Record == bTrue) {
+			int Alpha = 1;
+			Color Alpha_Color = guiTexture.color;
+			Alpha_Color.a = Alpha;
+			guiTexture.color = Alpha_Color;
+			guiTexture.enabled = true;
+			Player_Statistics.New_Record = false;
+		}
+		if (guiTexture.enabled == bTrue) {
+			Color Fade_Color = guiTexture.color;
+			Fade_Color.a = guiTexture.color.a - (Alpha_Factor * Time.deltaTime);
+			guiTexture.color = Fade_Color;
+			if (guiTexture.color.a == 0) {
+				guiTexture.enabled = false;
+			}
+		}
+	}
+}

@@ -1,0 +1,46 @@
+using UnityEngine;
+using System;
+
+[System.Serializable]
+public class Player_Time_Counter : MonoBehaviour
+{
+	
+	public int Minutes;
+	public int Seconds;
+	public int Centiseconds;
+	public float Timer;
+	public float Text_Scale_Factor;
+	public string Time_String;
+	
+	public Player_Time_Counter ()
+	{
+		Text_Scale_Factor = 0.04f;
+	}
+	
+	//Awake is always called before any Start functions
+	public virtual void  Awake ()
+	{
+		Text_Scale_Function ();
+	}
+	
+	public virtual void  FixedUpdate ()
+	{
+       Player_Time_Counter_Function();
+	}
+	
+	public virtual void  Text_Scale_Function ()
+	{
+		GUIText T = (GUIText) GetComponent (typeof(GUIText));
+		T.fontSize = (int) (Screen.height * Text_Scale_Factor);
+	}
+	
+	public virtual void  Player_Time_Counter_Function ()
+	{
+		Timer = Player_Statistics.Player_Time;
+		Minutes = (int) (Timer / 60);
+		Seconds = (int) (Timer % 60);
+		Centiseconds = (int) (Timer * 100 % 100);
+		Time_String = String.Format ("Time" + "\n" + "{0:00}:{1:00}:{2:00}", Minutes, Seconds, Centiseconds);
+		((GUIText) GetComponent (typeof(GUIText))).text = Time_String.ToString();
+	}
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class Spawn_Player : MonoBehaviour
+{
+
+	public virtual void Awake ()
+	{
+	 	 Spawn_Function();
+	}
+	
+	
+	public virtual void Spawn_Function ()
+	{
+		UnityEngine.Object Shark = Resources.Load("Player_PreFabs/Player");
+		Transform Shark_Clone = ((GameObject)Instantiate(Shark,transform.position,transform.rotation)).transform;
+	}
+	
+	
+}
