@@ -56,6 +56,7 @@ public class Settings : MonoBehaviour
 			PlayerPrefs.SetInt("Initialize_Settings",1);
 			PlayerPrefs.SetInt("Target_Offset_Orientation",1);
 			PlayerPrefs.Save();
+			Load_Settings_Function();
 		}
 	}
 
