@@ -153,7 +153,7 @@ public static class Space_Shark_Host
 		Engine_Host.Register_Prefab_Function("Player_PreFabs/Missile", () =>
 		{
 			GameObject Missile = new GameObject("Missile");
-			Missile.AddComponent<SphereCollider>();
+			Missile.AddComponent<SphereCollider>().radius = 1.5f;
 			Missile.AddComponent<Player_Projectile>();
 			Missile.AddComponent<Cull_Object>();
 			return Missile;

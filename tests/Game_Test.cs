@@ -65,6 +65,35 @@ public class Game_Test : IDisposable
 		return Engine_Host.Objects.First(Each => Each != null && Each.name == Name);
 	}
 
+	protected static T Component_Of<T>(GameObject Holder) where T : Component
+	{
+		return (T)Holder.GetComponent(typeof(T));
+	}
+
+	protected static GUITexture Overlay(string Name)
+	{
+		return Component_Of<GUITexture>(Named(Name));
+	}
+
+	protected static GameObject Rock()
+	{
+		return Tagged("Asteroid").First(Each => Each.GetComponent(typeof(Asteroid)) != null);
+	}
+
+	protected static void Place_On_Aim(GameObject Target, float Distance)
+	{
+		Target.transform.position = Camera.main.ScreenPointToRay(new Vector2(Player_Camera.Cursor_X, Player_Camera.Cursor_Y)).GetPoint(Distance);
+	}
+
+	//The 20th spawn is a penguin; it is moved onto the shark
+	protected static void Eat_Penguin()
+	{
+		Component_Of<Spawn_Prey>(Named("Prey_Spawn_Point")).Spawn_Cycle_Number = 19;
+		Run("wait 1");
+		Tagged("Space_Penguin")[0].transform.position = Shark.position;
+		Run("wait 0.05");
+	}
+
 	protected static Transform Shark
 	{
 		get { return Tagged("Player")[0].transform; }
