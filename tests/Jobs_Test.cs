@@ -116,10 +116,10 @@ public class Jobs_Test : Game_Test
 		Run("wait 6.1", "click Play", "wait 5.02");
 		GameObject Asteroid_Object = Rock();
 		Assert.InRange(Asteroid_Object.transform.localScale.x, 1, 4);
-		Quaternion Spin = Named("Asteroid_Mesh").transform.localRotation;
+		Vector3 Spin = Named("Asteroid_Mesh").transform.localEulerAngles;
 		Run("wait 0.3");
 		Assert.InRange(Vector3.Distance(Asteroid_Object.transform.position, Shark.position), 27, 35);
-		Assert.NotEqual(Spin, Named("Asteroid_Mesh").transform.localRotation);
+		Assert.NotEqual(Spin, Named("Asteroid_Mesh").transform.localEulerAngles);
 		int Energy = Player_Statistics.Player_Energy;
 		Asteroid_Object.transform.position = Shark.position;
 		Run("wait 0.05");

@@ -201,15 +201,16 @@ namespace UnityEngine
 				Trigger_Function();
 			}
 			Send_Function("Update");
-			foreach (var Each in Coroutines.ToArray())
+			foreach ((MonoBehaviour Behaviour, IEnumerator Routine, double Resume_Time) Each in Coroutines.ToArray())
 			{
-				if (Each.Behaviour.gameObject.Destroy_Requested || Each.Resume_Time <= Game_Time + 1e-6)
+				bool Stopped = Each.Behaviour.gameObject.Destroy_Requested;
+				if (Stopped || Each.Resume_Time <= Game_Time + 1e-6)
 				{
 					Coroutines.Remove(Each);
-				}
-				if (!Each.Behaviour.gameObject.Destroy_Requested && Each.Resume_Time <= Game_Time + 1e-6)
-				{
-					Start_Coroutine_Function(Each.Behaviour, Each.Routine);
+					if (!Stopped)
+					{
+						Start_Coroutine_Function(Each.Behaviour, Each.Routine);
+					}
 				}
 			}
 			bool Clicked = Click_Point != null;
@@ -230,7 +231,6 @@ namespace UnityEngine
 			{
 				Each.Removed = true;
 				Objects.Remove(Each);
-				Overlaps.RemoveWhere(Pair => Pair.Item1.gameObject == Each || Pair.Item2.gameObject == Each);
 			}
 			Keys_Up.Clear();
 			Click_Point = null;

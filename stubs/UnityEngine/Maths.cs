@@ -78,11 +78,6 @@ namespace UnityEngine
 		{
 			return new Vector3(a.x * d, a.y * d, a.z * d);
 		}
-
-		public override string ToString()
-		{
-			return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:0.0}, {1:0.0}, {2:0.0})", x, y, z);
-		}
 	}
 
 	public struct Quaternion
@@ -188,7 +183,7 @@ namespace UnityEngine
 		public float b;
 		public float a;
 
-		public Color(float r, float g, float b, float a)
+		internal Color(float r, float g, float b, float a)
 		{
 			this.r = r;
 			this.g = g;
