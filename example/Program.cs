@@ -82,14 +82,14 @@ public static class Space_Shark_Host
 		Console.WriteLine("== " + Application.loadedLevelName + ", cursor " + (Screen.showCursor ? "shown" : "hidden"));
 		Console.WriteLine("Buttons: " + string.Join(" | ", Engine_Host.Buttons_Drawn.Select(Button => "[" + Button.Key + "]")));
 		Console.WriteLine("Texts: " + string.Join(" | ", World.Select(Each => (GUIText)Each.GetComponent(typeof(GUIText))).Where(Text => Text != null).Select(Text => Text.text.Replace("\n", " "))));
-		Console.WriteLine("Shown: " + string.Join(", ", World.Select(Each => (GUITexture)Each.GetComponent(typeof(GUITexture))).Where(Texture => Texture != null && Texture.enabled).Select(Overlay_Function)));
+		Console.WriteLine("Shown: " + string.Join(", ", World.Select(Each => (GUITexture)Each.GetComponent(typeof(GUITexture))).Where(Texture => Texture != null && Texture.enabled).Select(Overlay_Text_Function)));
 		Console.WriteLine("Sounds: " + string.Join(", ", Engine_Host.Sounds_Played.Select(Clip => Clip.name)) + (Engine_Host.URLs_Opened.Count > 0 ? "; opened " + string.Join(", ", Engine_Host.URLs_Opened) : ""));
 		Console.WriteLine("World: " + string.Join(", ", World.Where(Each => Each.tag != "Untagged").GroupBy(Each => Each.tag).Select(Tag => Tag.Key + " " + Tag.Count())) + (Shark != null ? string.Format(CultureInfo.InvariantCulture, "; shark at ({0:0.0}, {1:0.0}, {2:0.0})", Shark.transform.position.x, Shark.transform.position.y, Shark.transform.position.z) : ""));
 		Engine_Host.Sounds_Played.Clear();
 		Engine_Host.URLs_Opened.Clear();
 	}
 
-	static string Overlay_Function(GUITexture Overlay)
+	static string Overlay_Text_Function(GUITexture Overlay)
 	{
 		if (Overlay.gameObject.name.EndsWith("Meter"))
 		{
