@@ -19,6 +19,8 @@ public class Jobs_Test : Game_Test
 		Assert.Equal(new[] { "Thunder_Sound" }, Sounds());
 		Assert.Equal(new[] { "Play", "Buy Ad Free Version", "Quit" }, Buttons());
 		Assert.True(Screen.showCursor);
+		Run("wait 1");
+		Assert.False(Overlay("Main_Menu_Lightning").enabled);
 	}
 
 	[Fact]
@@ -108,6 +110,8 @@ public class Jobs_Test : Game_Test
 		Assert.InRange(Player_Statistics.Player_Turbo_Meter, 24900, 25000);
 		Assert.True(Overlay("Lightning").enabled);
 		Assert.Contains("Thunder_Sound", Sounds());
+		Run("wait 1");
+		Assert.False(Overlay("Lightning").enabled);
 	}
 
 	[Fact]
@@ -222,6 +226,8 @@ public class Jobs_Test : Game_Test
 		Assert.True(Overlay("Lightning").enabled);
 		Assert.InRange(Player_Statistics.Player_Energy, 99000, 100000);
 		Assert.InRange(Player_Statistics.Player_Turbo_Meter, 24000, 25000);
+		Run("wait 2.5");
+		Assert.False(Overlay("New_Record_Text").enabled);
 	}
 
 	[Fact]

@@ -83,8 +83,18 @@ public class Rules_Test : Game_Test
 	public void Aiming_At_An_Asteroid_Out_Of_Turbo_Mode_Fires_Nothing()
 	{
 		Play();
-		Place_On_Aim(Rock(), 30);
-		Run("wait 0.05");
+		for (int Frame = 0; Frame < 2; Frame++)
+		{
+			Place_On_Aim(Tagged("Space_Seal")[0], 15);
+			Run("wait 0.02");
+		}
+		Assert.Equal(Color.red, Overlay("Target_Icon").color);
+		for (int Frame = 0; Frame < 2; Frame++)
+		{
+			Place_On_Aim(Tagged("Space_Seal")[0], 15);
+			Place_On_Aim(Rock(), 10);
+			Run("wait 0.02");
+		}
 		Assert.True(Player_Camera.Asteroid_Detected);
 		Assert.DoesNotContain(Engine_Host.Objects, Each => Each.name == "Missile");
 		Assert.Equal(Color.white, Overlay("Target_Icon").color);

@@ -33,18 +33,7 @@ namespace UnityEngine
 	public class GUITexture : Behaviour
 	{
 		public Rect pixelInset;
-		Color Color_Value = Color.white;
-
-		//A screen colour: its alpha lies in [0, 1]
-		public Color color
-		{
-			get { return Color_Value; }
-			set
-			{
-				Color_Value = value;
-				Color_Value.a = Math.Clamp(value.a, 0f, 1f);
-			}
-		}
+		public Color color = Color.white;
 	}
 
 	public class AudioSource : Behaviour

@@ -256,10 +256,10 @@ namespace UnityEngine
 	{
 		static System.Random Generator = new System.Random();
 
-		//max excluded; bounds given the other way round work too
+		//max excluded
 		public static int Range(int min, int max)
 		{
-			return min + (int)(Generator.NextDouble() * (max - min));
+			return Generator.Next(min, max);
 		}
 	}
 }

@@ -12,8 +12,8 @@ public class Asteroid_Spawn_Point_Pivot : MonoBehaviour
 	
 	public Asteroid_Spawn_Point_Pivot ()
 	{
-		Range_Max_X = - 5;
-		Range_Min_X = 4;
+		Range_Max_X = 4;
+		Range_Min_X = - 5;
 		Range_Max_Y = 4;
 		Range_Min_Y = - 5;
 	}

@@ -51,7 +51,7 @@ public class Main_Menu_Lightning : MonoBehaviour
 			Color Fade_Color = guiTexture.color;
 			Fade_Color.a = guiTexture.color.a - (Alpha_Factor * Time.deltaTime);
 			guiTexture.color = Fade_Color;
-			if (guiTexture.color.a == 0) {
+			if (guiTexture.color.a <= 0) {
 				guiTexture.enabled = false;
 			}
 		}

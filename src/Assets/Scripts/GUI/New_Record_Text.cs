@@ -48,7 +48,7 @@ public class New_Record_Text : MonoBehaviour
 			Color Fade_Color = guiTexture.color;
 			Fade_Color.a = guiTexture.color.a - (Alpha_Factor * Time.deltaTime);
 			guiTexture.color = Fade_Color;
-			if (guiTexture.color.a == 0) {
+			if (guiTexture.color.a <= 0) {
 				guiTexture.enabled = false;
 			}
 		}

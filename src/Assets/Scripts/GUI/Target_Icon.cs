@@ -60,7 +60,7 @@ public class Target_Icon : MonoBehaviour
 		if (Player_Camera.Prey_Detected == bTrue || (Player_Camera.Asteroid_Detected == bTrue && Player_Statistics.Player_Turbo_Mode == bTrue)) {
 			guiTexture.color = Color.red;
 		}
-		if (!Player_Camera.Prey_Detected && !Player_Camera.Asteroid_Detected) {
+		if (!Player_Camera.Prey_Detected && !(Player_Camera.Asteroid_Detected == bTrue && Player_Statistics.Player_Turbo_Mode == bTrue)) {
 			guiTexture.color = Color.white;
 		}
 	}
