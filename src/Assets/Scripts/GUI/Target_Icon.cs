@@ -59,8 +59,7 @@ public class Target_Icon : MonoBehaviour
 		bool bTrue = true;
 		if (Player_Camera.Prey_Detected == bTrue || (Player_Camera.Asteroid_Detected == bTrue && Player_Statistics.Player_Turbo_Mode == bTrue)) {
 			guiTexture.color = Color.red;
-		}
-		if (!Player_Camera.Prey_Detected && !(Player_Camera.Asteroid_Detected == bTrue && Player_Statistics.Player_Turbo_Mode == bTrue)) {
+		} else {
 			guiTexture.color = Color.white;
 		}
 	}
