@@ -13,9 +13,7 @@ public class Camera_Pivot_Point : MonoBehaviour
 	
 	public virtual void Camera_Intro_Rotation_Function ()
 	{
-		bool boolean_true;
-		boolean_true = true;
-		if( Game_State.Intro == boolean_true )
+		if( Game_State.Intro )
 		{
 		if( !( transform.localEulerAngles.y <= 0 ) && !Game_State.Paused )
 		{

@@ -14,8 +14,6 @@ public class Player_Animation : MonoBehaviour
 	
 	public virtual void Animation_Speed_Function ()
 	{
-		bool boolean_true;
-		boolean_true = true;
 		if( !Player_Camera.Prey_Detected )
 		{
 		 	animation["Space_Shark_Armature|Shark_Swim"].speed = 1;
@@ -24,13 +22,13 @@ public class Player_Animation : MonoBehaviour
 		
 		
 		
-		if( Player_Camera.Prey_Detected == boolean_true && !Player_Statistics.Player_Turbo_Mode )
+		if( Player_Camera.Prey_Detected && !Player_Statistics.Player_Turbo_Mode )
 		{
 		 	animation["Space_Shark_Armature|Shark_Swim"].speed = 2;
 		}
 		
 		
-		if( Player_Camera.Prey_Detected == boolean_true && Player_Statistics.Player_Turbo_Mode == boolean_true )
+		if( Player_Camera.Prey_Detected && Player_Statistics.Player_Turbo_Mode )
 		{
 		 	animation["Space_Shark_Armature|Shark_Swim"].speed = 4;
 		}

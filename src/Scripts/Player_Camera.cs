@@ -151,11 +151,9 @@ public class Player_Camera : MonoBehaviour
 	
 	public virtual void Camera_Feild_Of_View_Function ()
 	{
-		bool boolean_true;
-		boolean_true = true;
 		Current_Field_of_View = camera.fieldOfView;
 		
-		if( !Game_State.Game_Over && Prey_Detected == boolean_true && !( Current_Field_of_View >= Field_of_View_Max ) )
+		if( !Game_State.Game_Over && Prey_Detected && !( Current_Field_of_View >= Field_of_View_Max ) )
 		{
 		  	camera.fieldOfView = camera.fieldOfView + Field_of_View_Increment*Time.deltaTime;
 		}
@@ -172,9 +170,7 @@ public class Player_Camera : MonoBehaviour
 	
 	public virtual void Camera_Intro_Transform_Function ()
 	{
-		bool boolean_true;
-		boolean_true = true;
-		if( Game_State.Intro == boolean_true && !Game_State.Paused )
+		if( Game_State.Intro && !Game_State.Paused )
 		{
 		if( !( transform.localPosition.y >= 1 ) )
 		{

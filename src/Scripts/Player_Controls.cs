@@ -38,15 +38,13 @@ public class Player_Controls : MonoBehaviour
 	
 	public virtual void Velocity_Function ()
 	{
-		bool boolean_true;
-		boolean_true = true;
 		if( !Player_Statistics.Player_Turbo_Mode )
 		{
 			Acceleration_Rate = 10;
 		}
 		
 		
-		if( Player_Statistics.Player_Turbo_Mode == boolean_true )
+		if( Player_Statistics.Player_Turbo_Mode )
 		{
 			Acceleration_Rate = 20;
 		}
@@ -61,15 +59,13 @@ public class Player_Controls : MonoBehaviour
 	
 	public virtual void Controls_Function ()
 	{
-		bool boolean_true;
-		boolean_true = true;
 		if( !Player_Camera.Prey_Detected )
 		{
 			Rotation_Smoothing = 2;
 		}
 		
 		
-		if( Player_Camera.Prey_Detected == boolean_true )
+		if( Player_Camera.Prey_Detected )
 		{
 			Rotation_Smoothing = 8;
 		}
@@ -84,7 +80,7 @@ public class Player_Controls : MonoBehaviour
 		}
 		
 		
-		if( Player_Camera.Prey_Detected == boolean_true && Player_Camera.Current_Prey != null && !Game_State.Game_Over )
+		if( Player_Camera.Prey_Detected && Player_Camera.Current_Prey != null && !Game_State.Game_Over )
 		{
 			Acceleration = Acceleration+Acceleration_Rate*Time.deltaTime;
 			

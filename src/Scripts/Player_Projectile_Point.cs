@@ -31,9 +31,7 @@ public class Player_Projectile_Point : MonoBehaviour
 	
 	public virtual void Fire_Function ()
 	{
-		bool boolean_true;
-		boolean_true = true;
-		if( Player_Statistics.Player_Turbo_Mode == boolean_true && Player_Camera.Current_Asteroid != null && !Destroyed_Asteroid_Index.Contains(Player_Camera.Current_Asteroid) )
+		if( Player_Statistics.Player_Turbo_Mode && Player_Camera.Current_Asteroid != null && !Destroyed_Asteroid_Index.Contains(Player_Camera.Current_Asteroid) )
 		{
 			Destroyed_Asteroid_Index.Add(Player_Camera.Current_Asteroid);
 		 	UnityEngine.Object Missile = Resources.Load("Player_PreFabs/Missile");

@@ -13,15 +13,13 @@ public class Player_Texture_Toggle : MonoBehaviour
 	
 	public virtual void Player_Texture_Toggle_Function ()
 	{
-		bool boolean_true;
-		boolean_true = true;
 		if( !Player_Statistics.Player_Turbo_Mode && renderer.material.mainTexture != Resources.Load("Textures/Space_Shark_Texture") )
 		{
 		  	renderer.material.mainTexture = (Texture)Resources.Load("Textures/Space_Shark_Texture");
 		}
 		
 		
-		if( Player_Statistics.Player_Turbo_Mode == boolean_true && renderer.material.mainTexture != Resources.Load("Textures/Space_Shark_Turbo_Mode_Texture") )
+		if( Player_Statistics.Player_Turbo_Mode && renderer.material.mainTexture != Resources.Load("Textures/Space_Shark_Turbo_Mode_Texture") )
 		{
 		  	renderer.material.mainTexture = (Texture)Resources.Load("Textures/Space_Shark_Turbo_Mode_Texture");
 		}

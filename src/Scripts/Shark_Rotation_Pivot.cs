@@ -17,15 +17,13 @@ public class Shark_Rotation_Pivot : MonoBehaviour
 	
 	public virtual void Rotation_Function ()
 	{
-		bool boolean_true;
-		boolean_true = true;
 		if( !Player_Camera.Prey_Detected )
 		{
 			Rotation_Smoothing = 4;
 		}
 		
 		
-		if( Player_Camera.Prey_Detected == boolean_true )
+		if( Player_Camera.Prey_Detected )
 		{
 			Rotation_Smoothing = 6;
 		}
@@ -40,7 +38,7 @@ public class Shark_Rotation_Pivot : MonoBehaviour
 		}
 		
 		
-		if( Player_Camera.Prey_Detected == boolean_true && Player_Camera.Current_Prey != null && !Game_State.Game_Over )
+		if( Player_Camera.Prey_Detected && Player_Camera.Current_Prey != null && !Game_State.Game_Over )
 		{
 		Target_Rotation = Quaternion.LookRotation(Player_Camera.Current_Prey.position - transform.position);
 		transform.rotation = Quaternion.Slerp(transform.rotation,Target_Rotation,Time.deltaTime*Rotation_Smoothing);

@@ -60,7 +60,6 @@ public class GUI_Buttons : MonoBehaviour
 	
 	public virtual void  OnGUI ()
 	{
-		bool bTrue = true;
 		GUIStyle ButtonStyle = new GUIStyle ("button");
 		ButtonStyle.fontSize = (int) (Button_Height * 0.6f);
 		if (Application.loadedLevelName == "Main_Menu" && !Splash_Screen_Timer.Splash_Screen) {
@@ -78,7 +77,7 @@ public class GUI_Buttons : MonoBehaviour
 			}
 		}
 		if (Application.loadedLevelName == "Game") {
-			if (Game_State.Game_Over == bTrue && !Game_State.Quit) {
+			if (Game_State.Game_Over && !Game_State.Quit) {
 				if (GUI.Button (new Rect (Button_X_Position, Button_2_Position, Button_Width, Button_Height), "Save and Retry", ButtonStyle)) {
 					Audio_Controller.Audio_Controller_Instance.Play_Button_Sound_Function ();
 					Save_Load_Statistics.Save_Load_Statistics_Instance.Save_Statistics_Function ();
@@ -89,7 +88,7 @@ public class GUI_Buttons : MonoBehaviour
 					Audio_Controller.Audio_Controller_Instance.Play_Button_Sound_Function ();
 				}
 			}
-			if (Game_State.Paused == bTrue && !Game_State.Quit && !Game_State.Game_Over) {
+			if (Game_State.Paused && !Game_State.Quit && !Game_State.Game_Over) {
 				if (GUI.Button (new Rect (Button_X_Position, Button_4_Position, Button_Width, Button_Height), "Auto Pause: " + Auto_Pause_Text, ButtonStyle)) {
 					Settings.Auto_Pause++;
 					Settings.Settings_Instance.Cycle_Auto_Pause_Function ();
@@ -114,7 +113,7 @@ public class GUI_Buttons : MonoBehaviour
 					Audio_Controller.Audio_Controller_Instance.Play_Button_Sound_Function ();
 				}
 			}
-			if (Game_State.Quit == bTrue) {
+			if (Game_State.Quit) {
 				if (GUI.Button (new Rect (Button_X_Position, Button_2_Position, Button_Width, Button_Height), "Yes", ButtonStyle)) {
 					Game_State.Paused = false;
 					Game_State.Auto_Pause_Delay = 0;

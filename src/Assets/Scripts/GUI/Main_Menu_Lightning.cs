@@ -28,26 +28,23 @@ public class Main_Menu_Lightning : MonoBehaviour
 	
 	public virtual void  Initialize_Alpha_Function ()
 	{
-		int Alpha = 0;
 		Color Alpha_Color = guiTexture.color;
-		Alpha_Color.a = Alpha;
+		Alpha_Color.a = 0;
 		guiTexture.color = Alpha_Color;
 		guiTexture.enabled = false;
 	}
 	
 	public virtual void  Lightning_Strike_Function ()
 	{
-		bool bTrue = true;
-		if (!Splash_Screen_Timer.Splash_Screen && Lightning_Strike == bTrue) {
-			int Alpha = 1;
+		if (!Splash_Screen_Timer.Splash_Screen && Lightning_Strike) {
 			Color Alpha_Color = guiTexture.color;
-			Alpha_Color.a = Alpha;
+			Alpha_Color.a = 1;
 			guiTexture.color = Alpha_Color;
 			guiTexture.enabled = true;
 			Lightning_Strike = false;
 			Audio_Controller.Audio_Controller_Instance.Play_Thunder_Sound_Function ();
 		}
-		if (guiTexture.enabled == bTrue) {
+		if (guiTexture.enabled) {
 			Color Fade_Color = guiTexture.color;
 			Fade_Color.a = guiTexture.color.a - (Alpha_Factor * Time.deltaTime);
 			guiTexture.color = Fade_Color;

@@ -26,25 +26,22 @@ public class New_Record_Text : MonoBehaviour
 	
 	public virtual void  Initialize_Alpha_Function ()
 	{
-		int Alpha = 0;
 		Color Alpha_Color = guiTexture.color;
-		Alpha_Color.a = Alpha;
+		Alpha_Color.a = 0;
 		guiTexture.color = Alpha_Color;
 		guiTexture.enabled = false;
 	}
 	
 	public virtual void  New_Record_Text_Function ()
 	{
-		bool bTrue = true;
-		if (Player_Statistics.New_Record == bTrue) {
-			int Alpha = 1;
+		if (Player_Statistics.New_Record) {
 			Color Alpha_Color = guiTexture.color;
-			Alpha_Color.a = Alpha;
+			Alpha_Color.a = 1;
 			guiTexture.color = Alpha_Color;
 			guiTexture.enabled = true;
 			Player_Statistics.New_Record = false;
 		}
-		if (guiTexture.enabled == bTrue) {
+		if (guiTexture.enabled) {
 			Color Fade_Color = guiTexture.color;
 			Fade_Color.a = guiTexture.color.a - (Alpha_Factor * Time.deltaTime);
 			guiTexture.color = Fade_Color;

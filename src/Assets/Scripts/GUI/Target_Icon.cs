@@ -46,8 +46,7 @@ public class Target_Icon : MonoBehaviour
 	
 	public virtual void  Toggle_Cursor_Function ()
 	{
-		bool bTrue = true;
-		if ((Application.loadedLevelName == "Game" && !Game_State.Paused && !Game_State.Game_Over) || Splash_Screen_Timer.Splash_Screen == bTrue) {
+		if ((Application.loadedLevelName == "Game" && !Game_State.Paused && !Game_State.Game_Over) || Splash_Screen_Timer.Splash_Screen) {
 			Screen.showCursor = false;
 		} else {
 			Screen.showCursor = true;
@@ -56,8 +55,7 @@ public class Target_Icon : MonoBehaviour
 	
 	public virtual void  Target_Icon_Color_Function ()
 	{
-		bool bTrue = true;
-		if (Player_Camera.Prey_Detected == bTrue || (Player_Camera.Asteroid_Detected == bTrue && Player_Statistics.Player_Turbo_Mode == bTrue)) {
+		if (Player_Camera.Prey_Detected || (Player_Camera.Asteroid_Detected && Player_Statistics.Player_Turbo_Mode)) {
 			guiTexture.color = Color.red;
 		} else {
 			guiTexture.color = Color.white;

@@ -45,34 +45,28 @@ public class Game_State : MonoBehaviour
 
 	public void Pause_Function()
 	{
-		bool Paused_True = true;
-
-		if(Paused != Paused_True
+		if(!Paused
 		&& Input.GetKeyUp(KeyCode.Escape)
-		&& Game_Over != Paused_True) Paused = true;
-		else if(Paused == Paused_True
+		&& !Game_Over) Paused = true;
+		else if(Paused
 		&& Input.GetKeyUp(KeyCode.Escape)
-		&& Game_Over != Paused_True)
+		&& !Game_Over)
 		{
 			Paused = false;
 			Auto_Pause_Delay = 0;
 		}
 
-		if(Paused != Paused_True) Time.timeScale = 1;
-		if(Paused == Paused_True) Time.timeScale = 0;
+		if(!Paused) Time.timeScale = 1;
+		if(Paused) Time.timeScale = 0;
 	}
 
 	public void Auto_Pause_Function()
 	{
-		bool Auto_Pause_True = true;
-		bool Game_Over_False = false;
-		bool Paused_False = false;
-
 		if(Application.loadedLevelName == "Game"
 		&& Settings.Auto_Pause == 1
-		&& Game_Over == Game_Over_False
-		&& Paused == Paused_False
-		&& Intro != Auto_Pause_True)
+		&& !Game_Over
+		&& !Paused
+		&& !Intro)
 		{
 			if(Input.touchCount >= 1) Auto_Pause_Delay = 0;
 			if(Input.touchCount == 0) Auto_Pause_Delay += 0.04f;
@@ -86,15 +80,12 @@ public class Game_State : MonoBehaviour
 	
 	public void Intro_Timer_Function()
 	{
-		bool Intro_Timer_True = true;
-		int Zero_Intro_Timer = 0;
-
-		if(Intro == Intro_Timer_True && Intro_Timer > 0
-		&& Paused != Intro_Timer_True) Intro_Timer -= (0.2f) * Time.deltaTime;
+		if(Intro && Intro_Timer > 0
+		&& !Paused) Intro_Timer -= (0.2f) * Time.deltaTime;
 		if(Intro_Timer <= 0)
 		{ 
 			Intro = false;
-			Intro_Timer = Zero_Intro_Timer;
+			Intro_Timer = 0;
 		}
 	}
 }

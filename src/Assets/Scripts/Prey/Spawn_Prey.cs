@@ -29,11 +29,9 @@ public class Spawn_Prey : MonoBehaviour
 
 	public IEnumerator Spawn_Function()
 	{
-		bool Spawn_True = true;
-
-		if(Spawn != Spawn_True
-		&& Game_State.Game_Over != Spawn_True
-		&& Game_State.Intro != Spawn_True)
+		if(!Spawn
+		&& !Game_State.Game_Over
+		&& !Game_State.Intro)
 		{
 			//START SPAWN TIMER
 			Spawn = true;

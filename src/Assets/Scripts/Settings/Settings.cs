@@ -48,9 +48,7 @@ public class Settings : MonoBehaviour
 
 	public void Initialize_Settings_Function()
 	{
-		int Zero_Initialize = 0;
-
-		if(Initialize_Settings == Zero_Initialize)
+		if(Initialize_Settings == 0)
 		{
 			PlayerPrefs.SetInt("Auto_Pause",0);
 			PlayerPrefs.SetInt("Initialize_Settings",1);
@@ -62,21 +60,15 @@ public class Settings : MonoBehaviour
 
 	public void Cycle_Auto_Pause_Function()
 	{
-		int One_Auto_Pause = 1;
-		int Zero_Auto_Pause = 0;
-
-		if(Auto_Pause < Zero_Auto_Pause) Auto_Pause = Zero_Auto_Pause;
-		if(Auto_Pause > One_Auto_Pause) Auto_Pause = Zero_Auto_Pause;
+		if(Auto_Pause < 0) Auto_Pause = 0;
+		if(Auto_Pause > 1) Auto_Pause = 0;
 	}
 
 	public void Cycle_Target_Offset_Orientation_Function()
 	{
-		int One_Target_Offset_Orientation = 1;
-		int Three_Target_Offset_Orientation = 3;
-
-		if(Target_Offset_Orientation < One_Target_Offset_Orientation)
-			Target_Offset_Orientation = One_Target_Offset_Orientation;
-		if(Target_Offset_Orientation > Three_Target_Offset_Orientation)
-			Target_Offset_Orientation = One_Target_Offset_Orientation;
+		if(Target_Offset_Orientation < 1)
+			Target_Offset_Orientation = 1;
+		if(Target_Offset_Orientation > 3)
+			Target_Offset_Orientation = 1;
 	}
 }

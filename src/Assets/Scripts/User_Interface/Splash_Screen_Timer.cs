@@ -12,15 +12,13 @@ public class Splash_Screen_Timer : MonoBehaviour
 
 	public IEnumerator Splash_Screen_Timer_Function()
 	{
-		bool Splash_Screen_True = true;
-
-		if(Splash_Screen == Splash_Screen_True)
+		if(Splash_Screen)
 		{
 
 			yield return new WaitForSeconds(6);
 			Splash_Screen = false;
 		}
 
-		if(Splash_Screen != Splash_Screen_True) guiTexture.enabled = false;
+		if(!Splash_Screen) guiTexture.enabled = false;
 	}
 }
