@@ -53,8 +53,8 @@ public class Player_Projectile : MonoBehaviour
 		if( Collision_Object.gameObject.tag == "Asteroid" )
 		{
 		 	UnityEngine.Object Flare = Resources.Load("FX_PreFabs/Blast_Flare");
-		 	Transform Flare_Clone = ((GameObject)Instantiate(Flare,transform.position,transform.rotation)).transform;
-		 	Destroy(transform.gameObject);
+		 	Instantiate(Flare,transform.position,transform.rotation);
+		 	Destroy(gameObject);
 		}
 		
 		

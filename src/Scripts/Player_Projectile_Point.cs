@@ -35,7 +35,7 @@ public class Player_Projectile_Point : MonoBehaviour
 		{
 			Destroyed_Asteroid_Index.Add(Player_Camera.Current_Asteroid);
 		 	UnityEngine.Object Missile = Resources.Load("Player_PreFabs/Missile");
-		 	Transform Missile_Clone = ((GameObject)Instantiate(Missile,transform.position,transform.rotation)).transform;
+		 	Instantiate(Missile,transform.position,transform.rotation);
 			Audio_Controller.Audio_Controller_Instance.Play_Missile_Launch_Sound_Function();
 		}
 		

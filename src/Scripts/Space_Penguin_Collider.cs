@@ -38,7 +38,7 @@ public class Space_Penguin_Collider : MonoBehaviour
 			Lightning.Lightning_Strike = true;
 		 	Player_Statistics.Player_Turbo_Meter = Player_Statistics.Player_Turbo_Meter_Max;
 		 	Player_Statistics.Player_Energy = Player_Statistics.Player_Energy+Energy_Value*Player_Statistics.Player_Level;
-		 	Destroy(((Transform)transform.parent).gameObject);
+		 	Destroy(transform.parent.gameObject);
 		}
 		
 		

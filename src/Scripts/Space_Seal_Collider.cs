@@ -37,7 +37,7 @@ public class Space_Seal_Collider : MonoBehaviour
 			Spawn_Prey.Space_Seal_Counter--;
 			Audio_Controller.Audio_Controller_Instance.Play_Bite_Sound_Function();
 		 	Player_Statistics.Player_Energy = Player_Statistics.Player_Energy+Energy_Value*Player_Statistics.Player_Level;
-	 		Destroy(((Transform)transform.parent).gameObject);
+	 		Destroy(transform.parent.gameObject);
 		}
 		
 		

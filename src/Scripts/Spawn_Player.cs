@@ -14,7 +14,7 @@ public class Spawn_Player : MonoBehaviour
 	public virtual void Spawn_Function ()
 	{
 		UnityEngine.Object Shark = Resources.Load("Player_PreFabs/Player");
-		Transform Shark_Clone = ((GameObject)Instantiate(Shark,transform.position,transform.rotation)).transform;
+		Instantiate(Shark,transform.position,transform.rotation);
 	}
 	
 	

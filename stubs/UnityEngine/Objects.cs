@@ -144,6 +144,11 @@ namespace UnityEngine
 			get { return (GUITexture)GetComponent(typeof(GUITexture)); }
 		}
 
+		public GUIText guiText
+		{
+			get { return (GUIText)GetComponent(typeof(GUIText)); }
+		}
+
 		public AudioSource audio
 		{
 			get { return (AudioSource)GetComponent(typeof(AudioSource)); }

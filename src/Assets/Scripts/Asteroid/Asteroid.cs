@@ -52,8 +52,8 @@ public class Asteroid : MonoBehaviour
 			Player_Statistics.Player_Energy -= Damage_Value * Player_Statistics.Player_Level;
 		}
 		GameObject Fragment = (GameObject) Resources.Load ("Asteroid_PreFabs/Asteroid_Debris");
-		Transform Object = ((GameObject)MonoBehaviour.Instantiate (Fragment, transform.position, transform.rotation)).transform;
-		Object.transform.localScale = new Vector3 (Scale, Scale, Scale);
+		Transform Object = ((GameObject)Instantiate (Fragment, transform.position, transform.rotation)).transform;
+		Object.localScale = new Vector3 (Scale, Scale, Scale);
 		Destroy (gameObject);
 	}
 }

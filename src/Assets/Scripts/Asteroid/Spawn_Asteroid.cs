@@ -40,7 +40,7 @@ public class Spawn_Asteroid : MonoBehaviour
 			Spawn = true;
 			Asteroid_Counter++;
 			GameObject Load_Object = (GameObject) Resources.Load ("Asteroid_PreFabs/Asteroid");
-			Transform Instantiate_Object = ((GameObject)MonoBehaviour.Instantiate (Load_Object, transform.position, transform.rotation)).transform;
+			Instantiate (Load_Object, transform.position, transform.rotation);
 			yield return new WaitForSeconds (Spawn_Rate);
 			Spawn = false;
 		}

@@ -26,8 +26,7 @@ public class Player_Time_Record : MonoBehaviour
 	
 	public virtual void  Text_Scale_Function ()
 	{
-		GUIText T = (GUIText) GetComponent (typeof(GUIText));
-		T.fontSize = (int) (Screen.height * Text_Scale_Factor);
+		guiText.fontSize = (int) (Screen.height * Text_Scale_Factor);
 	}
 	
 	public virtual void  Player_Time_Record_Function ()
@@ -37,6 +36,6 @@ public class Player_Time_Record : MonoBehaviour
 		Seconds = (int) (Timer % 60);
 		Centiseconds = (int) (Timer * 100 % 100);
 		Time_String = String.Format ("Record: " + "{0:00}:{1:00}:{2:00}", Minutes, Seconds, Centiseconds);
-		((GUIText) GetComponent (typeof(GUIText))).text = Time_String.ToString();
+		guiText.text = Time_String;
 	}
 }

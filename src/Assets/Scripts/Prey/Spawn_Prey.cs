@@ -46,7 +46,7 @@ public class Spawn_Prey : MonoBehaviour
 
 				//SPAWN SPACE_SEAL PREFAB
 				GameObject Load_Space_Seal_Object = (GameObject)Resources.Load("Prey_PreFabs/Space_Seal");
-				Transform Instantiate_Space_Seal_Object = ((GameObject)Instantiate(Load_Space_Seal_Object, transform.position, transform.rotation)).transform;
+				Instantiate(Load_Space_Seal_Object, transform.position, transform.rotation);
 			}
 
 			if(Spawn_Cycle_Number == 20)//*********** You can make this a "Turbo Seal" **********
@@ -56,8 +56,8 @@ public class Spawn_Prey : MonoBehaviour
 
 				//SPAWN SPACE PENGUIN PREFAB
 				Audio_Controller.Audio_Controller_Instance.Penguin_Quack_Sound_Function();
-				GameObject Load_Turbo_Seal_Object = (GameObject)Resources.Load("Prey_PreFabs/Space_Penguin");
-				Transform Instantiate_Turbo_Seal_Object = ((GameObject)Instantiate(Load_Turbo_Seal_Object, transform.position, transform.rotation)).transform;
+				GameObject Load_Space_Penguin_Object = (GameObject)Resources.Load("Prey_PreFabs/Space_Penguin");
+				Instantiate(Load_Space_Penguin_Object, transform.position, transform.rotation);
 			}
 			yield return new WaitForSeconds(Spawn_Rate);
 			//END SPAWN TIMER
