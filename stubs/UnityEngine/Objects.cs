@@ -181,11 +181,6 @@ namespace UnityEngine
 		{
 			Engine_Host.Start_Coroutine_Function(this, routine);
 		}
-
-		public void StartCoroutine_Auto(IEnumerator routine)
-		{
-			StartCoroutine(routine);
-		}
 	}
 
 	//World position and rotation follow the parents; a child's world values are set in the world

@@ -25,7 +25,7 @@ public class Spawn_Asteroid : MonoBehaviour
 	//Update is called once per frame
 	public virtual void  Update ()
 	{
-		StartCoroutine_Auto (Spawn_Function ());
+		StartCoroutine (Spawn_Function ());
 		Constrain_Counter_Function ();
 	}
 	
