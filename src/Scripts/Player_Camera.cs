@@ -45,7 +45,7 @@ public class Player_Camera : MonoBehaviour
 	{
 	 	 Target_Function();
 	 	 Target_Detection_Function();
-		 Camera_Feild_Of_View_Function();
+		 Camera_Field_Of_View_Function();
 	 	 Camera_Intro_Transform_Function();
 	}
 	
@@ -149,7 +149,7 @@ public class Player_Camera : MonoBehaviour
 	}
 	
 	
-	public virtual void Camera_Feild_Of_View_Function ()
+	public virtual void Camera_Field_Of_View_Function ()
 	{
 		Current_Field_of_View = camera.fieldOfView;
 		
