@@ -15,7 +15,7 @@ public class Camera_Pivot_Point : MonoBehaviour
 	{
 		if( Game_State.Intro )
 		{
-		if( !( transform.localEulerAngles.y <= 0 ) && !Game_State.Paused )
+		if( transform.localEulerAngles.y > 0 && !Game_State.Paused )
 		{
 		 	Vector3 Angles = transform.localEulerAngles;
 		 	Angles.y = Angles.y-36f*Time.deltaTime;

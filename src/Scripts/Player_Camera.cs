@@ -153,13 +153,13 @@ public class Player_Camera : MonoBehaviour
 	{
 		Current_Field_of_View = camera.fieldOfView;
 		
-		if( !Game_State.Game_Over && Prey_Detected && !( Current_Field_of_View >= Field_of_View_Max ) )
+		if( !Game_State.Game_Over && Prey_Detected && Current_Field_of_View < Field_of_View_Max )
 		{
 		  	camera.fieldOfView = camera.fieldOfView + Field_of_View_Increment*Time.deltaTime;
 		}
 		
 		
-		if( !Prey_Detected && !( Current_Field_of_View <= Field_of_View_Min ) )
+		if( !Prey_Detected && Current_Field_of_View > Field_of_View_Min )
 		{
 		  	camera.fieldOfView = camera.fieldOfView - Field_of_View_Increment*Time.deltaTime;
 		}
@@ -172,7 +172,7 @@ public class Player_Camera : MonoBehaviour
 	{
 		if( Game_State.Intro && !Game_State.Paused )
 		{
-		if( !( transform.localPosition.y >= 1 ) )
+		if( transform.localPosition.y < 1 )
 		{
 		 	Vector3 Position = transform.localPosition;
 		 	Position.y = Position.y+.2f*Time.deltaTime;

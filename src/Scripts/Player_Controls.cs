@@ -89,14 +89,14 @@ public class Player_Controls : MonoBehaviour
 		}
 		
 		
-		if( !Player_Camera.Prey_Detected && !( Acceleration <= 0 ) )
+		if( !Player_Camera.Prey_Detected && Acceleration > 0 )
 		{
 			Acceleration = Acceleration-Deceleration_Rate*Time.deltaTime;
 		}
 		
 		
 		
-		if( !( Acceleration > 0 ) )
+		if( Acceleration <= 0 )
 		{
 		  	Acceleration = 0;
 		}

@@ -69,7 +69,7 @@ public class Player_Statistics : MonoBehaviour
 	
 	public virtual void New_Record_Function ()
 	{
-		if( !( Save_Load_Statistics.Save_Load_Statistics_Instance.Time_Record <= 0 ) && !( Player_Time <= Save_Load_Statistics.Save_Load_Statistics_Instance.Time_Record ) && !New_Record_Toggle )
+		if( Save_Load_Statistics.Save_Load_Statistics_Instance.Time_Record > 0 && Player_Time > Save_Load_Statistics.Save_Load_Statistics_Instance.Time_Record && !New_Record_Toggle )
 		{
 			New_Record = true;
 			New_Record_Toggle = true;

@@ -22,7 +22,7 @@ public class Reset_Player_Coordinates : MonoBehaviour
 		
 		
 		
-		if( !( Coordinate_Reset_Distance < 1000 ) && Spawn_Asteroid.Asteroid_Counter <= 0 && Spawn_Prey.Space_Seal_Counter <= 0 && Spawn_Prey.Space_Penguin_Counter <= 0 )
+		if( Coordinate_Reset_Distance >= 1000 && Spawn_Asteroid.Asteroid_Counter <= 0 && Spawn_Prey.Space_Seal_Counter <= 0 && Spawn_Prey.Space_Penguin_Counter <= 0 )
 		{
 		 	transform.position = Origin;
 			Player_Projectile_Point.Destroyed_Asteroid_Index.Clear();

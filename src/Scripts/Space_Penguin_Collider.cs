@@ -20,7 +20,7 @@ public class Space_Penguin_Collider : MonoBehaviour
 		SphereCollider Collider = collider as SphereCollider;
 		
 		Player_Distance = Vector3.Distance(Player_Statistics.Player_Coordinates,transform.position);
-		if( !( Player_Distance < 1 ) )
+		if( Player_Distance >= 1 )
 		{
 		 	Collider.radius = Player_Distance*Scale_Factor;
 		}
