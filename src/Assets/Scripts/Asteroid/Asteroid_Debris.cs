@@ -5,10 +5,6 @@ using System;
 public class Asteroid_Debris : MonoBehaviour
 {
 	
-	public Asteroid_Debris ()
-	{
-	}
-	
 	//Awake is always called before any Start functions
 	public virtual void  Awake ()
 	{

@@ -5,10 +5,6 @@ using System;
 public class Asteroid_Fragment_Empties : MonoBehaviour
 {
 	
-	public Asteroid_Fragment_Empties ()
-	{
-	}
-	
 	//Update is called once per frame
 	public virtual void  Update ()
 	{

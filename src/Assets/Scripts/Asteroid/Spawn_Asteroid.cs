@@ -12,8 +12,7 @@ public class Spawn_Asteroid : MonoBehaviour
 	
 	public Spawn_Asteroid ()
 	{
-		Spawn_Rate = 2	
-		;
+		Spawn_Rate = 2;
 	}
 	
 	//Awake is always called before any Start functions

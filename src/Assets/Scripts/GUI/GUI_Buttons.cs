@@ -17,10 +17,6 @@ public class GUI_Buttons : MonoBehaviour
 	public string Auto_Pause_Text;
 	public string Offset_Orientation_Text;
 	
-	public GUI_Buttons ()
-	{
-	}
-	
 	//Awake is always called before any Start functions
 	public virtual void  Awake ()
 	{

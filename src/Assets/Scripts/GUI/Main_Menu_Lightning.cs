@@ -11,13 +11,13 @@ public class Main_Menu_Lightning : MonoBehaviour
 	public Main_Menu_Lightning ()
 	{
 		Alpha_Factor = 1;
-		Lightning_Strike = true	;
+		Lightning_Strike = true;
 	}
 	
 	//Awake is always called before any Start functions
 	public virtual void  Awake ()
 	{
-		Initialize_Alpha_Function ()	;
+		Initialize_Alpha_Function ();
 	}
 	
 	//Update is called once per frame

@@ -7,10 +7,6 @@ public class Target_Icon : MonoBehaviour
 	
 	public int Target_Icon_Offset;
 	
-	public Target_Icon ()
-	{
-	}
-	
 	//Awake is always called before any Start functions
 	public virtual void  Awake ()
 	{
