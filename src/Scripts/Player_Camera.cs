@@ -141,7 +141,7 @@ public class Player_Camera : MonoBehaviour
 		Current_Asteroid = null;
 		Asteroid_Detected = false;
 		
-		Target_Point_Coordinates = Camera.main.ScreenPointToRay(new Vector2(Cursor_X,Cursor_Y)).GetPoint(Ray_Magnitude);
+		Target_Point_Coordinates = Target_Ray.GetPoint(Ray_Magnitude);
 		}
 		
 		

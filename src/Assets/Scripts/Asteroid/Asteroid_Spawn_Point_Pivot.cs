@@ -28,8 +28,6 @@ public class Asteroid_Spawn_Point_Pivot : MonoBehaviour
 	{
 		Vector3 Euler_Angles = transform.localEulerAngles;
 		Euler_Angles.x = UnityEngine.Random.Range (Range_Min_X, Range_Max_X);
-		transform.localEulerAngles = Euler_Angles;
-		Euler_Angles = transform.localEulerAngles;
 		Euler_Angles.y = UnityEngine.Random.Range (Range_Min_Y, Range_Max_Y);
 		transform.localEulerAngles = Euler_Angles;
 	}

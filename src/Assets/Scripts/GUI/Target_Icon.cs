@@ -62,8 +62,6 @@ public class Target_Icon : MonoBehaviour
 	{
 		Rect Inset = guiTexture.pixelInset;
 		Inset.x = Player_Camera.Cursor_X - Target_Icon_Offset;
-		guiTexture.pixelInset = Inset;
-		Inset = guiTexture.pixelInset;
 		Inset.y = Player_Camera.Cursor_Y - Target_Icon_Offset;
 		guiTexture.pixelInset = Inset;
 	}
