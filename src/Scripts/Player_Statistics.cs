@@ -55,7 +55,7 @@ public class Player_Statistics : MonoBehaviour
 		Player_Time = 0;
 		
 		New_Record = false;
-		Player_Energy = 100000;
+		Player_Energy = Player_Energy_Max;
 		
 		Player_Turbo_Meter = 0;
 		Player_Turbo_Mode = false;
